@@ -246,6 +246,7 @@ namespace Milavik.Ihmp
         {
             switch (b.Type)
             {
+                case IhmpButton.TypeButton.Link:
                 case IhmpButton.TypeButton.Ecran:
                     if (_MapPages.ContainsKey(b.Command))
                     {

@@ -1,7 +1,6 @@
 using Milavik.Collecteur;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Milavik.Collecteur.Properties;
 using System;
 using Res = Milavik.Ihmp.Properties.Resources;
 using System.IO;

@@ -21,6 +21,7 @@ namespace Milavik.Ihmp
             this.LBL_EtatConnexion = new System.Windows.Forms.Label();
             this.Timer_Icone = new System.Windows.Forms.Timer(this.components);
             this.PB_State = new System.Windows.Forms.PictureBox();
+            this.BTN_Errors = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.PB_State)).BeginInit();
             this.SuspendLayout();
             // 
@@ -48,11 +49,19 @@ namespace Milavik.Ihmp
             this.PB_State.TabStop = false;
             this.PB_State.Click += new System.EventHandler(this.PB_State_Click);
             // 
+            // BTN_Errors
+            // 
+            resources.ApplyResources(this.BTN_Errors, "BTN_Errors");
+            this.BTN_Errors.Name = "BTN_Errors";
+            this.BTN_Errors.UseVisualStyleBackColor = true;
+            this.BTN_Errors.Click += new System.EventHandler(this.BTN_Errors_Click);
+            // 
             // ComStatut
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.LBL_EtatConnexion);
             this.Controls.Add(this.PB_State);
+            this.Controls.Add(this.BTN_Errors);
             this.Name = "ComStatut";
             resources.ApplyResources(this, "$this");
             this.VisibleChanged += new System.EventHandler(this.MotDeVie_VisibleChanged);
@@ -64,5 +73,6 @@ namespace Milavik.Ihmp
         private System.Windows.Forms.Timer Timer_Statut;
         private System.Windows.Forms.Label LBL_EtatConnexion;
         private System.Windows.Forms.Timer Timer_Icone;
+        private System.Windows.Forms.Button BTN_Errors;
     }
 }

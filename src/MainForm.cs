@@ -647,7 +647,7 @@ namespace Milavik.Ihmp
         DateTime m_dateChargement = new DateTime();
         DateTime m_dateDémarrageCollecteur = new DateTime();
 
-        protected override void WndProc(ref Message msg)
+        protected override void WndProc(ref System.Windows.Forms.Message msg)
 		{
 			// 0x112 is WM_SYSCOMMAND. Our menu items use the ids 10 and 11, inserted into the
 			// system menu. All messages still reach base.WndProc afterwards.

@@ -46,14 +46,17 @@ namespace Milavik.Ihmp
 			f.InitForm(Nom_Titre, Nom_DataPath, Nom_SpecificDataPath, Nom_AdresseIp);
 
 			// If initialisation reported errors, MainForm._Init is run as the main window instead
-			// of the form.
+			// of the form. A Retry from it either builds a new one, run in turn, or clears it once
+			// the form has started; Close leaves it as it was, and the program ends.
+			InitForm init = null;
+			while (MainForm.AreErrors() && MainForm._Init != init)
+			{
+				init = MainForm._Init;
+				Application.Run(init);
+			}
 			if (!MainForm.AreErrors())
 			{
 				Application.Run(f);
-			}
-			else
-			{
-				Application.Run(MainForm._Init);
 			}
 		}
 

@@ -134,12 +134,10 @@ namespace Milavik.Ihmp
                         Index = 2;
                         break;
                     case StateServer.Connecting:
-                        // Connecting shows the Stopping image at 4 and Deconnecting the Connecting
-                        // image at 3, per the image order in the constructor.
-                        Index = 4;
+                        Index = 3;
                         break;
                     case StateServer.Deconnecting:
-                        Index = 3;
+                        Index = 4;
                         break;
                     case StateServer.Simulated:
                         Index = 5;
