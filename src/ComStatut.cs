@@ -297,6 +297,9 @@ namespace Milavik.Ihmp
                 _errorForm = new ErrorComForm();
                 _errorForm.Hide();
             }
+            // Each tick without the collector is kept in the errors window.
+            if (_WasDeconnected)
+                _errorForm.AddError(DateTime.Now.ToString() + " " + _Serveur.ErrorDescription);
         }
 
         private void PB_State_Click(object sender, System.EventArgs e)

@@ -30,8 +30,13 @@ namespace SampleScreens
 
         public void Init(WrapperDC wrapperDc, Diagnostic diagParent, ActionManager actionManager, XmlNode xmlNode, StringWriter writeLoad)
         {
-            // The screen lies over the control whose place it takes.
-            BringToFront();
+            // The screen takes the place of the control it lies over, in the z-order too.
+            foreach (Control control in Parent.Controls)
+                if (control != this && control.Bounds == Bounds)
+                {
+                    Parent.Controls.SetChildIndex(this, Parent.Controls.GetChildIndex(control));
+                    break;
+                }
             _Code.ReadValue(xmlNode, writeLoad);
             int x = 0;
             foreach (XmlElement xeBouton in xmlNode.SelectNodes("Bouton"))
