@@ -1,7 +1,5 @@
 // Stand-in for the collector's client library Milavik.Collecteur: not the real library.
-using System;
 using System.IO;
-using System.Text.RegularExpressions;
 
 namespace Milavik.Collecteur
 {
@@ -21,26 +19,18 @@ namespace Milavik.Collecteur
         public string CultureParDéfaut { get; set; }
 
         /// <summary>
-        /// The culture last chosen for this pupitre, else CultureParDéfaut. It is kept on disk, one
-        /// file per pupitre folder, so that it outlasts the restart that follows the choice.
+        /// The culture last chosen for this pupitre, else CultureParDéfaut. It is kept in the
+        /// pupitre's folder of the share, so that it outlasts the restart that follows the choice.
         /// </summary>
         public string CultureCourante
         {
             get { return File.Exists(FichierCulture) ? File.ReadAllText(FichierCulture) : CultureParDéfaut; }
-            set
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(FichierCulture));
-                File.WriteAllText(FichierCulture, value);
-            }
+            set { File.WriteAllText(FichierCulture, value); }
         }
 
         string FichierCulture
         {
-            get
-            {
-                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ihmp",
-                    Regex.Replace(SpecificDataPah, "[^A-Za-z0-9]+", "_") + ".culture");
-            }
+            get { return SpecificDataPah + "CultureCourante.txt"; }
         }
     }
 }
