@@ -16,8 +16,6 @@ namespace Ihmp.Tests
             Appeler(Statut, "Timer_Statut_Tick", null, EventArgs.Empty);
             MessageDeroulant message = Champ<MessageDeroulant>(Statut, "_DescriptionConnection");
             Assert.Equal(message.Textes, message.Controls.Cast<Label>());
-            // It is drawn over LBL_EtatConnexion, whose place it takes.
-            Assert.True(Statut.Controls.GetChildIndex(message) < Statut.Controls.GetChildIndex(Champ<Label>(Statut, "LBL_EtatConnexion")));
             return message.Textes.Select(l => l.Text).ToArray();
         }
 
@@ -29,6 +27,8 @@ namespace Ihmp.Tests
             Demarrer();
 
             Assert.Equal(new[] { Simule }, Messages());
+            // The scrolling message is drawn over LBL_EtatConnexion, whose place it takes.
+            Assert.True(Statut.Controls.GetChildIndex(Champ<MessageDeroulant>(Statut, "_DescriptionConnection")) < Statut.Controls.GetChildIndex(Champ<Label>(Statut, "LBL_EtatConnexion")));
 
             Form.TheWrapperDC.DeconnectServer("API1");
             Assert.Equal(new[] { "Votre collecteur est hors-ligne à cause d'un problème TCP/IP", Simule }, Messages());
