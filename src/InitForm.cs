@@ -42,8 +42,8 @@ namespace Milavik.Ihmp
             ListViewItem item = LVW_Messages.Items.Add(text);
             item.ForeColor = color;
             CHR_Message.Width = -1;
-            // The loading runs on this thread, so the list is painted at once.
-            LVW_Messages.Refresh();
+            // The loading runs on this thread: the window's paint messages are let through.
+            Application.DoEvents();
         }
 
         public void Finish()

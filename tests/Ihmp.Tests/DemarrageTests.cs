@@ -82,6 +82,8 @@ namespace Ihmp.Tests
             Assert.Contains(LignesInit(), l => l.Contains(attendu));
             Assert.True(Champ<Button>(MainForm._Init, "BTN_Retry").Enabled);
             Assert.False(Form.Visible);
+            if (cas == "Init en échec")
+                Assert.Equal(8, LignesInit().Count(l => l == "Chargement...Veuillez patientez."));
         }
 
         [Fact]
