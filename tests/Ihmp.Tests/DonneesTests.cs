@@ -14,18 +14,6 @@ namespace Ihmp.Tests
 {
     public class DonneesTests : TestIhmp
     {
-        object Lire(string nom)
-        {
-            SortedList sl = new SortedList { { nom, null } };
-            new ClientDC(new Diagnostic("", ""), Form.TheWrapperDC, "test").Variables_ReadValue("test", sl);
-            return sl[nom];
-        }
-
-        void Ecrire(string nom, object valeur)
-        {
-            new ClientDC(new Diagnostic("", ""), Form.TheWrapperDC, "test").Variables_WriteValue("test", new SortedList { { nom, valeur } });
-        }
-
         Button Voyant(int index)
         {
             return (Button)Champ<BandeauEtat>(Form, "CTL_BandeauEtat").flowLayoutPanel1.Controls[index];
@@ -47,7 +35,7 @@ namespace Ihmp.Tests
             Assert.Equal("Défaut ligne 1", Voyant(0).Text);
             Assert.Equal("", Voyant(2).Text);
 
-            Ecrire("Defaut_Ligne1<<API1.DB10.DBW0", "0");
+            EcrireVariables(Form.TheWrapperDC, "Defaut_Ligne1<<API1.DB10.DBW0", "0");
             MettreAJourLeBandeau();
 
             Assert.Equal(Color.Transparent, Voyant(0).BackColor);
@@ -62,13 +50,13 @@ namespace Ihmp.Tests
             Demarrer();
 
             System.Threading.Thread.Sleep(1000);
-            int premier = (int)Lire("MotDeVie_API1<<API1.DB1.DBW0");
+            int premier = (int)LireVariable(Form.TheWrapperDC, "MotDeVie_API1<<API1.DB1.DBW0");
             System.Threading.Thread.Sleep(500);
-            int second = (int)Lire("MotDeVie_API1<<API1.DB1.DBW0");
+            int second = (int)LireVariable(Form.TheWrapperDC, "MotDeVie_API1<<API1.DB1.DBW0");
 
             Assert.InRange(premier, 3, 12);
             Assert.InRange(second - premier, 2, 7);
-            Assert.Equal(second, Lire("MotDeVie_API2<<API2.DB1.DBW0"));
+            Assert.Equal(second, LireVariable(Form.TheWrapperDC, "MotDeVie_API2<<API2.DB1.DBW0"));
         }
 
         [Fact]
@@ -89,7 +77,7 @@ namespace Ihmp.Tests
             Appeler(conditions, "LVW_Liste_MouseDoubleClick", null, null);
             MettreAJourLeBandeau();
 
-            Assert.Equal(8, Lire("Alarmes_Ligne2<<API2.DB20.DBW0"));
+            Assert.Equal(8, LireVariable(Form.TheWrapperDC, "Alarmes_Ligne2<<API2.DB20.DBW0"));
             Assert.Equal("V", alarme.SubItems[3].Text);
             Assert.Equal("Alarme niveau", Voyant(2).Text);
         }
@@ -122,21 +110,6 @@ namespace Ihmp.Tests
             return _Groupe.ReadControlApiObjects<Condition>(fichier, "//Condition", erreurs, null);
         }
 
-        void Ecrire(params object[] nomsEtValeurs)
-        {
-            SortedList sl = new SortedList();
-            for (int i = 0; i < nomsEtValeurs.Length; i += 2)
-                sl.Add(nomsEtValeurs[i], nomsEtValeurs[i + 1]);
-            new ClientDC(new Diagnostic("", ""), _Wrapper, "test").Variables_WriteValue("test", sl);
-        }
-
-        object Valeur(string nom)
-        {
-            SortedList sl = new SortedList { { nom, null } };
-            new ClientDC(new Diagnostic("", ""), _Wrapper, "test").Variables_ReadValue("test", sl);
-            return sl[nom];
-        }
-
         const string Conditions =
             "<Condition Name='egal' Value='3' />" +
             "<Condition Name='sup' Operator='SUP' Value='10' />" +
@@ -147,14 +120,14 @@ namespace Ihmp.Tests
         public void LesOperateursEtLeBitTestentLaValeurLue()
         {
             List<Condition> conditions = Lire(Conditions, new StringWriter());
-            Ecrire("egal", 3, "sup", "11", "inf", false, "bit", 4);
+            TestIhmp.EcrireVariables(_Wrapper, "egal", 3, "sup", "11", "inf", false, "bit", 4);
 
             _Groupe.UpdateFromDC("test");
 
             Assert.Equal(conditions, _Groupe.ConditionsAVrai);
             Assert.Equal(conditions, _PasseAVrai);
 
-            Ecrire("egal", 4, "sup", "10", "inf", "true", "bit", 3);
+            TestIhmp.EcrireVariables(_Wrapper, "egal", 4, "sup", "10", "inf", "true", "bit", 3);
             _Groupe.UpdateFromDC("test");
 
             Assert.Empty(_Groupe.ConditionsAVrai);
@@ -176,7 +149,7 @@ namespace Ihmp.Tests
         public void WriteConditionEcritUneValeurQuiDonneLEtatDemande()
         {
             List<Condition> conditions = Lire(Conditions, new StringWriter());
-            Ecrire("bit", 3);
+            TestIhmp.EcrireVariables(_Wrapper, "bit", 3);
 
             foreach (bool etat in new[] { true, false, true })
             {
@@ -187,7 +160,7 @@ namespace Ihmp.Tests
                 Assert.Equal(etat ? conditions : new List<Condition>(), _Groupe.ConditionsAVrai);
             }
             // Only the tested bit of the whole value has changed.
-            Assert.Equal(7, Valeur("bit"));
+            Assert.Equal(7, TestIhmp.LireVariable(_Wrapper, "bit"));
         }
 
         [Fact]

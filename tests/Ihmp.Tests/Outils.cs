@@ -116,6 +116,23 @@ namespace Ihmp.Tests
             timer.Start();
         }
 
+        /// <summary>Reads a variable of the collector.</summary>
+        public static object LireVariable(Milavik.Collecteur.WrapperDC wrapper, string nom)
+        {
+            System.Collections.SortedList sl = new System.Collections.SortedList { { nom, null } };
+            new Milavik.Collecteur.ClientDC(new Milavik.Collecteur.Diagnostic("", ""), wrapper, "test").Variables_ReadValue("test", sl);
+            return sl[nom];
+        }
+
+        /// <summary>Writes variables to the collector: a name, its value, the next name...</summary>
+        public static void EcrireVariables(Milavik.Collecteur.WrapperDC wrapper, params object[] nomsEtValeurs)
+        {
+            System.Collections.SortedList sl = new System.Collections.SortedList();
+            for (int i = 0; i < nomsEtValeurs.Length; i += 2)
+                sl.Add(nomsEtValeurs[i], nomsEtValeurs[i + 1]);
+            new Milavik.Collecteur.ClientDC(new Milavik.Collecteur.Diagnostic("", ""), wrapper, "test").Variables_WriteValue("test", sl);
+        }
+
         public static void Cliquer(Form form, string texte)
         {
             form.Controls.OfType<Button>().First(b => b.Text == texte).PerformClick();
