@@ -52,6 +52,7 @@ namespace Milavik.Ihmp
             // BTN_Errors
             // 
             resources.ApplyResources(this.BTN_Errors, "BTN_Errors");
+            this.BTN_Errors.Enabled = false;
             this.BTN_Errors.Name = "BTN_Errors";
             this.BTN_Errors.UseVisualStyleBackColor = true;
             this.BTN_Errors.Click += new System.EventHandler(this.BTN_Errors_Click);

@@ -103,7 +103,7 @@ namespace Milavik.Ihmp
         }
 
         /// <summary>
-        /// _errorForm is created at the end of the first status tick.
+        /// The button stays disabled until the first status tick has created _errorForm.
         /// </summary>
         private void BTN_Errors_Click(object sender, EventArgs e)
         {
@@ -296,6 +296,7 @@ namespace Milavik.Ihmp
             {
                 _errorForm = new ErrorComForm();
                 _errorForm.Hide();
+                BTN_Errors.Enabled = true;
             }
             // Each tick without the collector is kept in the errors window.
             if (_WasDeconnected)

@@ -70,8 +70,13 @@ namespace Ihmp.Tests
         public void LaFenetreDesErreursGardeLesDeuxCentsDernieresEtSEfface()
         {
             Demarrer();
+            // Before the first status tick, the button has no errors window to show.
+            Button bouton = Champ<Button>(Statut, "BTN_Errors");
+            bouton.PerformClick();
+            Assert.False(bouton.Enabled);
+
             Messages();
-            Champ<Button>(Statut, "BTN_Errors").PerformClick();
+            bouton.PerformClick();
             ErrorComForm erreurs = Champ<ErrorComForm>(Statut, "_errorForm");
             Assert.True(erreurs.Visible);
 
