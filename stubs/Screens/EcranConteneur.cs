@@ -12,8 +12,9 @@ namespace SampleScreens
 {
     /// <summary>
     /// A row of IhmpButtons, read from the Bouton children of its node (Texte, Type, Commande and
-    /// an optional Contexte), above the placement area of its pages. The first button is the
-    /// default one, whose page shows on the first UpdateContext.
+    /// an optional Contexte), below the placement area of its pages, where the main window's
+    /// strips don't cover it in either layout. The first button is the default one, whose page
+    /// shows on the first UpdateContext.
     /// </summary>
     public class EcranConteneur : UserControl, IContainerIhmpScreen
     {
@@ -45,14 +46,14 @@ namespace SampleScreens
                 IhmpButton bouton = new IhmpButton(xeBouton.GetAttribute("Texte"), type, xeBouton.GetAttribute("Commande"));
                 if (xeBouton.HasAttribute("Contexte"))
                     bouton.Context = new Object[] { xeBouton.GetAttribute("Contexte") };
-                bouton.Bounds = new Rectangle(x, 0, 96, 32);
+                bouton.Bounds = new Rectangle(x, Height - 32, 96, 32);
                 bouton.Click += Bouton_Click;
                 Controls.Add(bouton);
                 x += 98;
                 if (_DefaultButton == null)
                     _DefaultButton = bouton;
             }
-            _Emplacement.Bounds = new Rectangle(0, 36, Width, Height - 36);
+            _Emplacement.Bounds = new Rectangle(0, 0, Width, Height - 36);
             _Emplacement.BackColor = SystemColors.ControlDark;
             Controls.Add(_Emplacement);
         }

@@ -124,6 +124,26 @@ namespace Ihmp.Tests
         }
 
         [Fact]
+        public void SurUnEcranLargeLesVoyantsRestentDansLaFenetre()
+        {
+            bool large = MainForm.s_16Neuvième;
+            MainForm.s_16Neuvième = true;
+            try
+            {
+                Demarrer();
+            }
+            finally
+            {
+                MainForm.s_16Neuvième = large;
+            }
+
+            // The wide layout makes the lights strip a column, which must lie inside the window.
+            BandeauEtat voyants = Champ<BandeauEtat>(Form, "CTL_BandeauEtat");
+            Assert.True(voyants.Height > voyants.Width);
+            Assert.True(Form.ClientRectangle.Contains(voyants.Bounds));
+        }
+
+        [Fact]
         public void LaLangueChoisieEstCelleDuDemarrageSuivant()
         {
             new Contexte(Partage.XmlDataPath, Partage.SpecificDataPath).CultureCourante = "en-US";
