@@ -156,29 +156,26 @@ namespace Milavik.Ihmp
         }
 
         /// <summary>
-        /// Finds the root manager by walking up through the enclosing container screens. A history
-        /// is created only when no enclosing manager exists.
+        /// Finds the root manager by walking up through the enclosing container screens, past those
+        /// that have no manager. A history is created only when no enclosing manager exists.
         /// </summary>
         private void Init(IContainerIhmpScreen parent)
         {
             _Parent = parent;
 
-            ActionManager am = null;
-            if (_Parent != null && (_Parent as Control).Parent as IContainerIhmpScreen != null)
-                am = (((_Parent as Control).Parent) as IContainerIhmpScreen).GetActionManager();
-
-            if (am == null)
-                _ActionHisto = new ActionHistorique();
-
             _ActionManagerRoot = this;
-            // Climbs until no enclosing container has a manager. The last one found is the root.
-            while (am != null)
+            // Climbs through every enclosing container. The outermost one with a manager holds the
+            // root, whether or not that manager has been initialised yet.
+            Control container = _Parent as Control;
+            while (container != null && container.Parent as IContainerIhmpScreen != null)
             {
-                _ActionManagerRoot = am;
-                am = null;
-                if (_ActionManagerRoot._Parent != null && (_ActionManagerRoot._Parent as Control).Parent as IContainerIhmpScreen != null)
-                    am = (((_ActionManagerRoot._Parent) as Control).Parent as IContainerIhmpScreen).GetActionManager();
+                container = container.Parent;
+                if ((container as IContainerIhmpScreen).GetActionManager() != null)
+                    _ActionManagerRoot = (container as IContainerIhmpScreen).GetActionManager();
             }
+
+            if (_ActionManagerRoot == this)
+                _ActionHisto = new ActionHistorique();
         }//Init
 
         public void Init(IContainerIhmpScreen parent, IWebIhmpScreen webScreen)

@@ -72,7 +72,9 @@ namespace Milavik.Ihmp
 
 					Bitmap pictureEvidence = new Bitmap(Milavik.Ihmp.Properties.Resources.IconError);
 					pictureEvidence.MakeTransparent(Color.Yellow);
+					Image ancienne = (c as Label).Image;
 					(c as Label).Image = pictureEvidence ;
+					if (ancienne != null) ancienne.Dispose();
 
 						// When the collector exists, a generic "unavailable" text is shown;
 						// otherwise the server's own error text is shown.
@@ -121,20 +123,24 @@ namespace Milavik.Ihmp
         }
 
         /// <summary>
-        /// Alternates the run1 and run2 images on each tick, with white made transparent.
+        /// Alternates the run1 and run2 images on each tick, with white made transparent. The
+        /// image stays cleared while communication is lost.
         /// </summary>
         private void Timer_Icone_Tick(object sender, EventArgs e)
         {
             Bitmap b = null;
 
-            if (_Diag == null) return; //en cours d'initialisation
+            if (_Diag == null || _WasDeconnected) return; //en cours d'initialisation, ou collecteur perdu
 
             if (_IndImage == 0) b = new Bitmap(Milavik.Ihmp.Properties.Resources.run1);
             else b = new Bitmap(Milavik.Ihmp.Properties.Resources.run2);
             b.MakeTransparent(System.Drawing.Color.White);
             _IndImage = (_IndImage == 1 ? 0 : 1);
 
+            // The image replaced is released: a new one is made every half second.
+            Image ancienne = PB_State.Image;
             PB_State.Image = b;
+            if (ancienne != null) ancienne.Dispose();
         }
 
         /// <summary>

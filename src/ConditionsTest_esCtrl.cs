@@ -79,7 +79,7 @@ namespace Milavik.Ihmp
 
                         ListViewItem lvi = LVW_ListeConditions.Items[i];
 
-                        if (lvi.SubItems[CHR_Mnemo.Index].Text != etat)
+                        if (lvi.SubItems[CHR_ValeurCondition.Index].Text != etat)
                             lvi.SubItems[CHR_ValeurCondition.Index].Text = etat;
                         // The date column doubles as a last-seen stamp that the stale-row purge
                         // below parses back.

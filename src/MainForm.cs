@@ -94,13 +94,14 @@ namespace Milavik.Ihmp
             }
 
             dllName = Path.Combine(Path.Combine(Application.StartupPath, "temp\\" + s_pupitreName), args.Name.Split(',')[0]);
-            // A name without an extension becomes ".dll" if that file exists; otherwise ".exe" is
-            // tried without checking that it exists.
-            if (string.IsNullOrEmpty(Path.GetExtension(dllName)))
+            // A name that is no file, dotted or not, becomes ".dll" if that file exists, otherwise
+            // ".exe"; an assembly found under neither is left to the other resolvers.
+            if (!File.Exists(dllName))
                 if (File.Exists(dllName + ".dll"))
                     dllName += ".dll";
                 else
                     dllName += ".exe";
+            if (!File.Exists(dllName)) return null;
             return System.Reflection.Assembly.LoadFile(dllName);
         }
 
@@ -406,15 +407,19 @@ namespace Milavik.Ihmp
 			if (_Init.Retry)
 			{
 				_Init.FormClosed-=new System.Windows.Forms.FormClosedEventHandler(_Init_FormClosed);
-				foreach(Control ctrl in Controls)
+				// A copy is walked, since each Dispose takes the control out of Controls.
+				foreach(Control ctrl in new ArrayList(Controls))
 					ctrl.Dispose();
 				Controls.Clear();
 				InitForm(_NamePupitre, XmlDataTools.ContexteIhmpWin.XmlDataPath, XmlDataTools.ContexteIhmpWin.SpecificDataPah, m_tcpIpAdressCollecteur);
 			}
 			else
 			{
+				// Once the form has a handle, Close raises FormClosed, whose handler warns the
+				// launcher.
+				bool lanceurPrevenu = IsHandleCreated;
 				Close();
-                if (m_closeLancement != null)
+                if (m_closeLancement != null && !lanceurPrevenu)
                     m_closeLancement(sender, e);
 			}
 		}
@@ -751,10 +756,19 @@ namespace Milavik.Ihmp
                 return;
 
             // The watch timer is stopped during the collector calls so ticks cannot overlap. It
-            // restarts only when nothing has changed.
+            // restarts only when nothing has changed, or when the collector can't be reached.
             TMR_Watch.Stop();
 
-            TheWrapperDC.Watch(m_strIdWatcher, m_WatcherPathFilter, ref dateNow);
+            try
+            {
+                TheWrapperDC.Watch(m_strIdWatcher, m_WatcherPathFilter, ref dateNow);
+            }
+            catch
+            {
+                // Indisponibilité du collecteur
+                TMR_Watch.Start();
+                return;
+            }
 
             // A change in the watched assemblies, or a new collector start date, shows the restart
             // window. It then arms the one-shot timer, which calls WatchRestart 2 seconds later.

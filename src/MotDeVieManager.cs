@@ -53,6 +53,8 @@ namespace Milavik.Ihmp
         public void Launch()
         {
             _Stop = false;
+            // A tick that came while stopped didn't rearm the timer.
+            _TimerWrite.Change(_Freq, -1);
         }
 
         public void Stop()
@@ -67,8 +69,8 @@ namespace Milavik.Ihmp
             SortedList sl = new SortedList();
             foreach (VariableDC v in this._motsDeVie)
             {
-                // Duplicate Names would make SortedList.Add throw.
-                sl.Add(v.Name, _Val);
+                // A Name listed twice is written once.
+                sl[v.Name] = _Val;
             }
 
             m_ClientDC.Variables_WriteValue("WriteMotsDeVie", sl);
@@ -76,10 +78,16 @@ namespace Milavik.Ihmp
 
         void timerTick(object state)
         {
-            // Returns without rearming, so the timer stops here for good. Launch must therefore
-            // run before the first tick.
+            // Returns without rearming while stopped; Launch rearms the timer.
             if (_Stop) return;
-            WriteMotsDeVie();
+            try
+            {
+                WriteMotsDeVie();
+            }
+            catch
+            {
+                // Indisponibilité du collecteur : le mot de vie suivant part à la période suivante.
+            }
             try
             {
                 _TimerWrite.Change(_Freq, -1);

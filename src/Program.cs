@@ -84,15 +84,16 @@ namespace Milavik.Ihmp
 
 			// not previously loaded - try and load it now
 			string path = Path.Combine(Application.StartupPath, args.Name.Split(',')[0]);
-			// A short name with no extension tries ".dll" first and falls back to ".exe" without
-			// checking that it exists.
-			if (String.IsNullOrEmpty(Path.GetExtension(path)))
+			// A short name that is no file, dotted or not, tries ".dll" first and falls back to
+			// ".exe"; an assembly found under neither is left to MainForm's resolver.
+			if (!File.Exists(path))
 			{
 				if (!File.Exists(path + ".dll"))
 					path += ".exe";
 				else
 					path += ".dll";
 			}
+			if (!File.Exists(path)) return null;
 			return Assembly.LoadFile(path);
 		}
 	}

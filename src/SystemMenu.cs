@@ -35,7 +35,7 @@ namespace Milavik.Ihmp
         /// <param name="Flags">flags associés à l'élement du menu</param>
         /// <param name="NewID">ID du nouvel élement</param>
         /// <param name="Item">Nom de l'élément du mennu</param>
-        /// <returns>0 en cas de succès de l'opération</returns>
+        /// <returns>Non nul en cas de succès de l'opération</returns>
         [DllImport("USER32", EntryPoint = "AppendMenuW", SetLastError = true, CharSet = CharSet.Unicode, ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
         private static extern int apiAppendMenu(IntPtr MenuHandle, int Flags, int NewID, string Item);
         /// <summary>
@@ -46,7 +46,7 @@ namespace Milavik.Ihmp
         /// <param name="Flags">flags associés à l'élement du menu</param>
         /// <param name="NewId">Id associé à l'élement du menu</param>
         /// <param name="Item">Nom de l'élément</param>
-        /// <returns>0 en cas de succès de l'opération</returns>
+        /// <returns>Non nul en cas de succès de l'opération</returns>
         [DllImport("USER32", EntryPoint = "InsertMenuW", SetLastError = true, CharSet = CharSet.Unicode, ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
         private static extern int apiInsertMenu(IntPtr hMenu, int Position, int Flags, int NewId, string Item);
         /// <summary>
@@ -55,7 +55,7 @@ namespace Milavik.Ihmp
         /// <param name="hMenu">Handle du menu de la fenêtre</param>
         /// <param name="Position">Position de l'élement du menu à supprimer</param>
         /// <param name="Flags">flags attribués a l'élément du menu</param>
-        /// <returns>0 en cas de succès de l'opération</returns>
+        /// <returns>Non nul en cas de succès de l'opération</returns>
         [DllImport("USER32", EntryPoint = "RemoveMenu", SetLastError = true, CharSet = CharSet.Unicode, ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
         private static extern int apiRemoveMenu(IntPtr hMenu, int Position, int Flags);
         /// <summary>
@@ -105,12 +105,11 @@ namespace Milavik.Ihmp
         /// <returns>True si la modification a été effectuée avec succès</returns>
         public bool ModifyMenu(int Pos, string Item)
         {
-            // The ID passed to ModifyMenuW is always zero, so the modified item loses any command
-            // ID it had and its clicks can no longer be told apart by ID.
-            int id = 0;
+            // The item keeps its command ID, so its clicks can still be told apart by ID.
+            int id = Pos;
             // Flags are zero, so Pos is read as a command ID rather than as a position, unlike
             // RemoveMenu and InsertMenu.
-            return apiModifyMenu(m_SysMenu, Pos, 0, id, Item) == 0;
+            return apiModifyMenu(m_SysMenu, Pos, 0, id, Item) != 0;
         }
         /// <summary>
         /// Méthode permettant de supprimer un élément du menu.
@@ -119,9 +118,8 @@ namespace Milavik.Ihmp
         /// <returns>True si la suppression a été effectuée avec succès</returns>
         public bool RemoveMenu(int Pos)
         {
-            // Success is reported when the API returns zero, while RemoveMenu returns nonzero when
-            // it succeeds; callers must read the result with that in mind.
-            return apiRemoveMenu(m_SysMenu, Pos, (int)ItemFlags.mfByPosition) == 0;
+            // RemoveMenu returns nonzero when it succeeds.
+            return apiRemoveMenu(m_SysMenu, Pos, (int)ItemFlags.mfByPosition) != 0;
         }
         /// <summary>
         /// Méthode permettant de d'insérer un séparateur au menu.
@@ -158,7 +156,7 @@ namespace Milavik.Ihmp
         {
             // The flag enum is cast to int for the native call, so any combination of ItemFlags
             // values passes straight through unchanged.
-            return apiInsertMenu(m_SysMenu, Pos, (int)Flags, ID, Item) == 0;
+            return apiInsertMenu(m_SysMenu, Pos, (int)Flags, ID, Item) != 0;
         }
         /// <summary>
         ///  Méthode permettant d'ajouter un séparateur au menu.
@@ -190,8 +188,8 @@ namespace Milavik.Ihmp
         /// <returns>True si l'ajout a été effectué avec succès</returns>
         public bool AppendMenu(int ID, string Item, ItemFlags Flags)
         {
-            // Same convention as the other wrappers: a zero return is read as success.
-            return apiAppendMenu(m_SysMenu, (int)Flags, ID, Item) == 0;
+            // Same convention as the other wrappers: a nonzero return is read as success.
+            return apiAppendMenu(m_SysMenu, (int)Flags, ID, Item) != 0;
         }
 
         #endregion

@@ -141,13 +141,16 @@ namespace Milavik.Ihmp
 			{
 				SortedList dico = new SortedList();
 				object valeur;
+				int entier;
 				// Only the exact lowercase "true" or "false" counts as boolean. Any other text
-				// must parse as Int32 or an exception is thrown, but the written value is the raw
+				// must parse as Int32 or nothing is written, but the written value is the raw
 				// text.
 				if ((saisieForm.TBX_Valeur.Text == "true") || (saisieForm.TBX_Valeur.Text == "false"))
 					valeur = Boolean.Parse(saisieForm.TBX_Valeur.Text);
+				else if (Int32.TryParse(saisieForm.TBX_Valeur.Text, out entier))
+					valeur = entier;
 				else
-					valeur = Int32.Parse(saisieForm.TBX_Valeur.Text);
+					return;
 				dico.Add(li.Tag, saisieForm.TBX_Valeur.Text);
 				m_ClientDC.Variables_WriteValue("Forçage valeur", dico);
 			}

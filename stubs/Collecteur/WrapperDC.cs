@@ -141,9 +141,12 @@ namespace Milavik.Collecteur
         /// <summary>
         /// Each filter is "folder|pattern". The first call for an id notes the newest write time
         /// of the matching files; a later call sets date to the newest one only when it is newer.
+        /// Throws while the collector doesn't answer.
         /// </summary>
         public void Watch(string id, string[] filters, ref DateTime date)
         {
+            if (CommError)
+                throw new IOException(ErrorDescription);
             DateTime newest = DateTime.MinValue;
             foreach (string filter in filters)
             {

@@ -39,6 +39,12 @@ namespace Ihmp.Tests
             Form.TheWrapperDC.ConnectServer("API1");
             Form.TheWrapperDC.ConnectServer("API2");
             Assert.Empty(Messages());
+
+            // Each half-second icon releases the one it replaces.
+            Appeler(Statut, "Timer_Icone_Tick", null, EventArgs.Empty);
+            System.Drawing.Image icone = Champ<PictureBox>(Statut, "PB_State").Image;
+            Appeler(Statut, "Timer_Icone_Tick", null, EventArgs.Empty);
+            Assert.Throws<ArgumentException>(() => icone.Width);
         }
 
         [Fact]

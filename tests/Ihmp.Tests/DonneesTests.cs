@@ -46,7 +46,12 @@ namespace Ihmp.Tests
         [Fact]
         public void LesMotsDeVieComptentAChaquePeriode()
         {
-            Partage.Modifier(Partage.Fichier("ihmpLifeWord.xml"), x => x.SelectSingleNode("//Frequence").InnerText = "100");
+            // A life word listed twice is still written.
+            Partage.Modifier(Partage.Fichier("ihmpLifeWord.xml"), x =>
+            {
+                x.SelectSingleNode("//Frequence").InnerText = "100";
+                x.DocumentElement.AppendChild(x.SelectSingleNode("//MotDeVie").Clone());
+            });
             Demarrer();
 
             System.Threading.Thread.Sleep(1000);
@@ -57,6 +62,15 @@ namespace Ihmp.Tests
             Assert.InRange(premier, 3, 12);
             Assert.InRange(second - premier, 2, 7);
             Assert.Equal(second, LireVariable(Form.TheWrapperDC, "MotDeVie_API2<<API2.DB1.DBW0"));
+
+            // Stopped, then launched again, the life words count on.
+            MotDeVieManager motsDeVie = Champ<MotDeVieManager>(Form, "_MotDeVieAutomate");
+            motsDeVie.Stop();
+            System.Threading.Thread.Sleep(300);
+            int arret = (int)LireVariable(Form.TheWrapperDC, "MotDeVie_API1<<API1.DB1.DBW0");
+            motsDeVie.Launch();
+            System.Threading.Thread.Sleep(500);
+            Assert.InRange((int)LireVariable(Form.TheWrapperDC, "MotDeVie_API1<<API1.DB1.DBW0") - arret, 2, 7);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Milavik.Ihmp;
 using Xunit;
@@ -85,6 +86,45 @@ namespace Ihmp.Tests
 
             Assert.Single(Application.OpenForms.OfType<RestartForm>());
             Appeler(Form, "ThreadSafeFermerRestart");
+
+            // Without the collector, the watch goes on at the next tick.
+            string xmlData = Partage.XmlDataPath.TrimEnd('/');
+            Directory.Move(xmlData, xmlData + ".absent");
+            Appeler(Form, "TMR_Watch_Tick", null, EventArgs.Empty);
+            Directory.Move(xmlData + ".absent", xmlData);
+            Assert.True(Champ<Timer>(Form, "TMR_Watch").Enabled);
+        }
+
+        [DllImport("libc")]
+        static extern int dup(int fd);
+        [DllImport("libc")]
+        static extern int dup2(int fd, int fd2);
+
+        /// <summary>What the USER32 stand-in writes to the process's standard error during action.</summary>
+        static string AppelsUser32(Action action)
+        {
+            string fichier = Path.GetTempFileName();
+            int stderr = dup(2);
+            using (FileStream flux = new FileStream(fichier, FileMode.Create))
+            {
+                dup2((int)flux.SafeFileHandle.DangerousGetHandle(), 2);
+                try { action(); }
+                finally { dup2(stderr, 2); }
+            }
+            string appels = File.ReadAllText(fichier);
+            File.Delete(fichier);
+            return appels;
+        }
+
+        [Fact]
+        public void LeMenuSystemeGardeLIdDeLaMiseAuPointEtLitLesSuccesCommeTels()
+        {
+            string appels = AppelsUser32(() => Demarrer());
+
+            Assert.Contains("ModifyMenuW(menu=0x1, position=10, flags=0x0, id=10, item=\"Mise au point\")", appels);
+            SystemMenu menu = SystemMenu.FromForm(Form);
+            Assert.Equal(new[] { true, true, true, true },
+                new[] { menu.InsertMenu(3, 12, "Essai"), menu.AppendSeparator(), menu.RemoveMenu(3), menu.ModifyMenu(11, "Langue") });
         }
     }
 }

@@ -1,12 +1,29 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
+using Milavik.Collecteur;
 using Milavik.Ihmp;
 using Xunit;
 
 namespace Ihmp.Tests
 {
+    /// <summary>A container screen without a manager: it only holds its child screens.</summary>
+    public class CadreSansGestionnaire : UserControl, IContainerIhmpScreen
+    {
+        readonly Panel _Emplacement = new Panel();
+        public CadreSansGestionnaire() { Controls.Add(_Emplacement); }
+        public void Init(WrapperDC wrapperDc, Diagnostic diagParent, ActionManager actionManager, XmlNode xmlNode, StringWriter writeLoad) { }
+        public Control GetEmplacement() { return _Emplacement; }
+        public IhmpButton DefaultButton() { return null; }
+        public void SetChildScreenList(List<IIhmpScreen> list) { }
+        public ActionManager GetActionManager() { return null; }
+        public string GetCodeEcran() { return "Cadre"; }
+        public void UpdateContext(params Object[] param) { }
+    }
+
     public class Navigation : TestIhmp
     {
         /// <summary>The page that a container shows, down to the innermost container.</summary>
@@ -115,6 +132,29 @@ namespace Ihmp.Tests
 
             Assert.False(imbrique.Visible);
             Assert.Equal("Page1", Code(PageAffichee(Form)));
+        }
+
+        [Fact]
+        public void LesConteneursImbriquesPartagentLHistoriqueDeLaRacineMemeAuTraversDUnCadreSansGestionnaire()
+        {
+            // Racine > Cadre (no manager) > Page3 > Page33: both nested containers share the root's history.
+            Partage.Modifier(Partage.Fichier("IhmpScreen.xml"), x =>
+            {
+                XmlNode noeudPage3 = x.SelectSingleNode("//Page3");
+                noeudPage3.SelectSingleNode("IhmpScreen").InnerXml += "<Page33 ClassName='SampleScreens.EcranConteneur' Assembly='SampleScreens' CodeEcran='Page33'><IhmpScreen><Page331 ClassName='SampleScreens.EcranPage' Assembly='SampleScreens' CodeEcran='Page331' /></IhmpScreen></Page33>";
+                XmlElement noeudCadre = x.CreateElement("Cadre");
+                noeudCadre.SetAttribute("ClassName", "Ihmp.Tests.CadreSansGestionnaire");
+                noeudCadre.SetAttribute("Assembly", "Ihmp.Tests");
+                noeudPage3.ParentNode.ReplaceChild(noeudCadre, noeudPage3);
+                noeudCadre.AppendChild(x.CreateElement("IhmpScreen")).AppendChild(noeudPage3);
+            });
+            Demarrer();
+
+            Control cadre = ((Control)Racine).Controls.OfType<CadreSansGestionnaire>().Single();
+            IContainerIhmpScreen page3 = cadre.Controls.OfType<IContainerIhmpScreen>().Single();
+            IContainerIhmpScreen page33 = ((Control)page3).Controls.OfType<IContainerIhmpScreen>().Single();
+            Assert.Same(Racine.GetActionManager().ActionHisto, page3.GetActionManager().ActionHisto);
+            Assert.Same(Racine.GetActionManager().ActionHisto, page33.GetActionManager().ActionHisto);
         }
 
         [Fact]

@@ -101,6 +101,15 @@ namespace Ihmp.Tests
 
             Assert.Equal("0", defaut.SubItems[1].Text);
             Assert.Equal("", bandeau.flowLayoutPanel1.Controls[0].Text);
+
+            // A value that is no integer is not written.
+            Repondre(saisie =>
+            {
+                Champ<TextBox>(saisie, "TBX_Valeur").Text = "1,5";
+                Cliquer(saisie, "Valider");
+            });
+            Appeler(variables, "LVW_Liste_MouseDoubleClick", null, null);
+            Assert.Equal("0", LireVariable(Form.TheWrapperDC, "Defaut_Ligne1<<API1.DB10.DBW0"));
         }
     }
 }
