@@ -307,7 +307,7 @@ namespace Milavik.Ihmp
             if (_Current != null)
             {
                 List<Object> lctxt = new List<Object>();
-                if (((Object[])b.Context) != null)
+                if (b.Context != null)
                     lctxt.AddRange((Object[])b.Context);
                 lctxt.AddRange(param);
 

@@ -47,8 +47,7 @@ namespace Milavik.Ihmp
             // thread, hence the synchronous Invoke.
             if (InvokeRequired)
             {
-                EventHandler Del = new EventHandler(Maj);
-                Invoke(Del, sender, e);
+                Invoke(new EventHandler(Maj), sender, e);
             }
             else
                 Maj(sender, e);
@@ -90,7 +89,7 @@ namespace Milavik.Ihmp
 
                 foreach (Condition c in l)
                 {
-                    string nom = ((VariableDC)c).Name;
+                    string nom = c.Name;
                     // Only names containing "<<" are shown, and the part before it becomes the
                     // mnemonic; other conditions get no row.
                     if (nom.IndexOf("<<") == -1) continue; // on ne prene eplus les conditions dont le nom est inconnu dans la Mnemo

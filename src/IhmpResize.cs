@@ -47,11 +47,11 @@ namespace Milavik.Ihmp
 		{
 			Form parentForm = null;
 			{
-				var withBlock = ctrl;
-				while (!(withBlock is Form)) {
-					withBlock = withBlock.Parent;
+				var ancestor = ctrl;
+				while (!(ancestor is Form)) {
+					ancestor = ancestor.Parent;
 				}
-				parentForm = ((Form)withBlock);
+				parentForm = ((Form)ancestor);
 			}
 			// The whole parent form is saved, not just ctrl. That way every descendant of ctrl has
 			// an entry in _Pos before resizeControls looks it up.
@@ -101,7 +101,6 @@ namespace Milavik.Ihmp
 			System.Drawing.Rectangle rectInital = new System.Drawing.Rectangle(0, 0, 800, 600);
 			// Bounds are treated as if designed for 800x600 and stretched to the screen. Example:
 			// with a 1600x900 screen, a form of 400x300 becomes 800x450.
-			System.Drawing.Rectangle rectResize;
 			System.Drawing.Rectangle rectScreen;
 			// The centre is captured before resizing so the form can be re-centred on the same
 			// point afterwards.

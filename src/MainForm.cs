@@ -82,7 +82,6 @@ namespace Milavik.Ihmp
             string name = args.Name;
             string dllName = name.Split(',')[0];
             System.Reflection.Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
-            List<string> assemblyNames = new List<string>();
 
             string fileName = Path.GetFileNameWithoutExtension(dllName);
             foreach (System.Reflection.Assembly assembly in assemblies)
@@ -90,7 +89,6 @@ namespace Milavik.Ihmp
                 System.Reflection.AssemblyName assemblyName = assembly.GetName();
                 if (string.Compare(assemblyName.Name, fileName, true) == 0)
                     return assembly;
-                assemblyNames.Add(assemblyName.Name);
             }
 
             dllName = Path.Combine(Path.Combine(Application.StartupPath, "temp\\" + s_pupitreName), args.Name.Split(',')[0]);
@@ -125,7 +123,6 @@ namespace Milavik.Ihmp
             _NamePupitre = pupitreName;
 
 
-            Version vers = this.GetType().Assembly.GetName().Version;
             XmlDataTools.ContexteIhmpWin = new Contexte(xmlDataPath, specificDataPath);
 
             //Ouverture de la fenetre d'init
@@ -312,19 +309,19 @@ namespace Milavik.Ihmp
                 // The placement area is brought to the 792x444 design ratio (about 1.784) and
                 // centred. For example, a 1000x444 area gives 444 × 1.784 ≈ 792, so dw = 208; the
                 // area shifts right by 104 and becomes 792 wide.
-                decimal wh = (decimal)792 / (decimal)444;
+                decimal wh = 792m / 444m;
                 if (emplacementCtrl.Height * wh < emplacementCtrl.Width)
                 {
-                    int dw = (int)((decimal)emplacementCtrl.Width - (decimal)emplacementCtrl.Height * wh);
+                    int dw = (int)(emplacementCtrl.Width - emplacementCtrl.Height * wh);
                     emplacementCtrl.Location = new Point(emplacementCtrl.Location.X + dw / 2, emplacementCtrl.Location.Y);
-                    emplacementCtrl.Width = (int)((decimal)emplacementCtrl.Height * wh);
+                    emplacementCtrl.Width = (int)(emplacementCtrl.Height * wh);
                 }
                 else
                     if (emplacementCtrl.Width / wh < emplacementCtrl.Height)
                     {
-                        int dh = (int)((decimal)emplacementCtrl.Height - (decimal)emplacementCtrl.Width / wh);
+                        int dh = (int)(emplacementCtrl.Height - emplacementCtrl.Width / wh);
                         emplacementCtrl.Location = new Point(emplacementCtrl.Location.X, emplacementCtrl.Location.Y + dh / 2);
-                        emplacementCtrl.Height = (int)((decimal)emplacementCtrl.Width / wh);
+                        emplacementCtrl.Height = (int)(emplacementCtrl.Width / wh);
                     }
                 Rectangle emplacementThisScreenInital = emplacementCtrl.Bounds;
                 Point emplacementLocation = emplacementCtrl.Location;
@@ -393,7 +390,7 @@ namespace Milavik.Ihmp
                 //des commandes locales par défaut:
                 //Il faut notifier au IIhmpScreen qu'il
                 //peut récupérer son context
-                ((IIhmpScreen)_CtrlRoot).UpdateContext();   
+                _CtrlRoot.UpdateContext();   
               
 			} 
 			else
@@ -654,9 +651,9 @@ namespace Milavik.Ihmp
 
         protected override void WndProc(ref System.Windows.Forms.Message msg)
 		{
-			// 0x112 is WM_SYSCOMMAND. Our menu items use the ids 10 and 11, inserted into the
-			// system menu. All messages still reach base.WndProc afterwards.
-			if (msg.Msg == 0x112) //WM_SYSCOMMAND
+			// Our menu items use the ids 10 and 11, inserted into the system menu. All messages
+			// still reach base.WndProc afterwards.
+			if (msg.Msg == (int)WindowMessages.wmSysCommand)
 			{
 				switch ((int)msg.WParam)
 				{

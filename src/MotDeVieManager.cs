@@ -45,16 +45,16 @@ namespace Milavik.Ihmp
                 _Freq = 1000;
             }
 
-            // A period of -1 makes the timer one-shot. Each tick rearms it after writing, so
+            // An infinite period makes the timer one-shot. Each tick rearms it after writing, so
             // writes never overlap.
-            _TimerWrite.Change(_Freq, -1);
+            _TimerWrite.Change(_Freq, Timeout.Infinite);
         }
 
         public void Launch()
         {
             _Stop = false;
             // A tick that came while stopped didn't rearm the timer.
-            _TimerWrite.Change(_Freq, -1);
+            _TimerWrite.Change(_Freq, Timeout.Infinite);
         }
 
         public void Stop()
@@ -90,7 +90,7 @@ namespace Milavik.Ihmp
             }
             try
             {
-                _TimerWrite.Change(_Freq, -1);
+                _TimerWrite.Change(_Freq, Timeout.Infinite);
             }
             catch { }
         }

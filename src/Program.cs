@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Reflection;
 using System.IO;
-using System.Collections.Generic;
 
 namespace Milavik.Ihmp
 {
@@ -71,7 +70,6 @@ namespace Milavik.Ihmp
 
 			// If it's already loaded - find and return
 			var loadedAssemblies = AppDomain.CurrentDomain.GetAssemblies();
-			var loadedAssemblyNames = new List<string>();
 			string dllMatch = Path.GetFileNameWithoutExtension(dllFile);
 			foreach (var loadedAssembly in loadedAssemblies)
 			{
@@ -79,7 +77,6 @@ namespace Milavik.Ihmp
 				// Names are compared without case, so an already loaded assembly is returned
 				// rather than loaded a second time.
 				if (string.Compare(assemblyName.Name, dllMatch, true) == 0) return loadedAssembly;
-				loadedAssemblyNames.Add(assemblyName.Name);
 			}
 
 			// not previously loaded - try and load it now
