@@ -14,7 +14,7 @@ namespace Milavik.Ihmp
 
 
         /// <summary>
-        /// Declared but not used by the shown code.
+        /// Not used by this control.
         /// </summary>
         private struct InfoCondition
         {
